@@ -477,8 +477,8 @@ namespace EVBENIA.Charts.Demo.Full
                                      System.Drawing.Color.Yellow};
             this.evbeniaCharts1.DisplayCaptionsType = EVBENIA.Charts.DisplayCaptions.Inside;
             this.evbeniaCharts1.DropsShadow = true;
-            this.evbeniaCharts1.Fill = EVBENIA.Charts.ChartFill.ColorArrayAndGradient;
-            this.evbeniaCharts1.FillGradientDirection = EVBENIA.Charts.GradientDirection.LeftRight;
+            this.evbeniaCharts1.Fill = EVBENIA.Charts.ChartFill.ColorsArrayGradient;
+            this.evbeniaCharts1.FillGradientDirection = EVBENIA.Charts.GradientDirection.Parallel;
             this.evbeniaCharts1.GroupSize = 1;
             this.evbeniaCharts1.LeftMargin = 50;
             this.evbeniaCharts1.Location = new System.Drawing.Point(8, 8);
@@ -496,7 +496,7 @@ namespace EVBENIA.Charts.Demo.Full
             this.evbeniaCharts1.Spacing = EVBENIA.Charts.ChartSpace.Small;
             this.evbeniaCharts1.TabIndex = 11;
             this.evbeniaCharts1.TopMargin = 50;
-            this.evbeniaCharts1.Type = EVBENIA.Charts.ChartType.Bars;
+            this.evbeniaCharts1.Type = EVBENIA.Charts.ChartType.VerticalChart;
             this.evbeniaCharts1.Values = new int[] {
                                     25,
                                     30,
@@ -579,13 +579,13 @@ namespace EVBENIA.Charts.Demo.Full
 			// CheckedChanged fires on both the button being cleared and the one being selected.
 			// This check lets only the newly selected button set the chart type.
 			if (type_radioButton_vertical_bar.Checked) 
-				evbeniaCharts1.Type=ChartType.Bars;
+				evbeniaCharts1.Type=ChartType.VerticalChart;
 		}
 
 		private void type_radioButton_horizontal_bar_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (type_radioButton_horizontal_bar.Checked) 
-				evbeniaCharts1.Type=ChartType.BarsHorizontal;
+				evbeniaCharts1.Type=ChartType.HorizontalChart;
 		}
 
 		private void radioButton3_CheckedChanged(object sender, System.EventArgs e)
@@ -597,7 +597,7 @@ namespace EVBENIA.Charts.Demo.Full
 		private void spacing_radioButton_no_space_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if(spacing_radioButton_no_space.Checked==true) 
-				evbeniaCharts1.Spacing=ChartSpace.None;
+				evbeniaCharts1.Spacing=ChartSpace.NoSpace;
 
 		}
 
@@ -646,7 +646,7 @@ namespace EVBENIA.Charts.Demo.Full
 		{
 			if(fill_radioButton_ColorArray.Checked==true) 
 			{
-				evbeniaCharts1.Fill=ChartFill.ColorArray;
+				evbeniaCharts1.Fill=ChartFill.ColorsArray;
 				fill_checkBox_gradient_direction.Enabled=false;
 			}
 		}
@@ -655,7 +655,7 @@ namespace EVBENIA.Charts.Demo.Full
 		{
 			if(fill_radioButton_ColorArrayAndGradient.Checked==true) 
 			{
-				evbeniaCharts1.Fill=ChartFill.ColorArrayAndGradient;
+				evbeniaCharts1.Fill=ChartFill.ColorsArrayGradient;
 				fill_checkBox_gradient_direction.Enabled=true;
 			}
 
@@ -665,10 +665,10 @@ namespace EVBENIA.Charts.Demo.Full
 		{
 			// Checked means top to bottom, and unchecked means left to right.
 			if(fill_checkBox_gradient_direction.Checked==true) 
-				evbeniaCharts1.FillGradientDirection=GradientDirection.TopBottom;
+				evbeniaCharts1.FillGradientDirection=GradientDirection.Perpendicular;
 
 			else 
-				evbeniaCharts1.FillGradientDirection=GradientDirection.LeftRight;
+				evbeniaCharts1.FillGradientDirection=GradientDirection.Parallel;
 		}
 
 		private void fill_checkBox_outline_CheckedChanged(object sender, System.EventArgs e)
