@@ -1097,13 +1097,13 @@ namespace EVBENIA.Charts
 			Rectangle r1;
 			Brush b;
 
-			// The pie's size comes from the client area minus the margins, and spacing is taken
+			// The pie's size comes from the drawing area minus the margins, and spacing is taken
 			// off both sides to leave room for the outward offset.
-			Rectangle bound=this.ClientRectangle;
+			Rectangle bound=drawRectangle;
 
 			// determine x-y , witdh and height of pie chart segment
 			cX=bound.Width-2*LeftMargin-2*spacing;
-			cY=this.ClientRectangle.Height-2*TopMargin-2*spacing;
+			cY=bound.Height-2*TopMargin-2*spacing;
 			// The longer side is shrunk to the shorter one so the pie stays round, and the pie is
 			// centred along the longer axis. For a 448 by 256 control with margins 50 and spacing
 			// 3, 342 by 150 becomes 150 by 150, and dx moves right by 96.
@@ -1271,9 +1271,9 @@ namespace EVBENIA.Charts
 			for(int i=0;i<NumberOfChannels;i++)
 			{
 				double dblHeight=((drawRectangle.Height-TopMargin*2)*fValues[i])/maxValue;
-				// Bars stand on a baseline TopMargin above the client bottom and grow upward by
-				// value/max of the height between the margins.
-				Rectangle r=new Rectangle(LeftMargin+k,this.ClientRectangle.Height-Convert.ToInt32(dblHeight)-TopMargin,tmpWidth,Convert.ToInt32(dblHeight));
+				// Bars stand on a baseline TopMargin above the drawing area's bottom and grow
+				// upward by value/max of the height between the margins.
+				Rectangle r=new Rectangle(LeftMargin+k,drawRectangle.Height-Convert.ToInt32(dblHeight)-TopMargin,tmpWidth,Convert.ToInt32(dblHeight));
 
 				stepCounter++;
 
