@@ -38,10 +38,13 @@ namespace EVBENIA.Tests
 			timer.Start();
 		}
 
-		static void Pump(int milliseconds)
+		/// <summary>
+		/// Runs the message loop until done() holds or the time is up.
+		/// </summary>
+		static void Pump(Func<bool> done, int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-			while (DateTime.Now < end)
+			while (DateTime.Now < end && !done())
 				Application.DoEvents();
 		}
 
@@ -137,14 +140,14 @@ namespace EVBENIA.Tests
 				start.PerformClick();
 				Assert.False(start.Enabled);
 				Assert.True(stop.Enabled);
-				Pump(500);
+				Pump(() => chart.Values[0] != before[0], 5000);
 				Assert.NotEqual(before, chart.Values);
 
 				stop.PerformClick();
 				Assert.True(start.Enabled);
 				Assert.False(stop.Enabled);
 				int[] frozen = (int[])chart.Values.Clone();
-				Pump(300);
+				Pump(() => false, 300);
 				Assert.Equal(frozen, chart.Values);
 			}
 		}
