@@ -135,9 +135,9 @@ namespace EVBENIA.Charts
 			get{return fGroupSize;}
 			set
 			{
-				// Accepts only 1 to NumberOfChannels-1. Any other value throws and keeps the old
+				// Accepts only 1 to NumberOfChannels. Any other value throws and keeps the old
 				// size. Bars are grouped in runs of this size.
-				if(value>0 && value<fNumberOfChannels)
+				if(value>0 && value<=fNumberOfChannels)
 				{
 					fGroupSize=value;
 				}
@@ -162,19 +162,22 @@ namespace EVBENIA.Charts
 			{
 				fNumberOfChannels=value;
 				// Only growth reallocates: Values is copied into a larger array whose new entries
-				// are 0. Shrinking keeps the arrays and draws only the first NumberOfChannels
-				// entries.
+				// are 0, and new channels get captions "Channel N" as in the constructor, unless
+				// the captions array already covers them. Shrinking keeps the arrays and draws
+				// only the first NumberOfChannels entries.
 				if(fNumberOfChannels>fValues.Length)
 				{
 					int[] tmpArray=new int[value];
-					string[] tmpArray2=new string[value];
+					string[] tmpArray2=new string[Math.Max(value,ChannelCaptions.Length)];
 
-					for(int i=0;i<this.Values.Length;i++)
+					for(int i=0;i<tmpArray2.Length;i++)
 					{
-						tmpArray[i]=Values[i];
-						tmpArray2[i]=ChannelCaptions[i];
+						if(i<this.Values.Length)
+							tmpArray[i]=Values[i];
+						tmpArray2[i]=i<ChannelCaptions.Length ? ChannelCaptions[i] : "Channel " +i.ToString();
 					}
 					this.Values=tmpArray;
+					this.ChannelCaptions=tmpArray2;
 				}
 				this.Invalidate();
 			}
@@ -583,7 +586,7 @@ namespace EVBENIA.Charts
 		/// <returns>Returns System.Drawing.Brush object.</returns>
 		private Brush GetCurrentBrush(Rectangle r1)
 		{
-			Brush result=new SolidBrush(MainColor);
+			Brush result=null;
 			int angle=0;
 			Color currColor;
 			Color prevColor;
@@ -610,8 +613,8 @@ namespace EVBENIA.Charts
 			}
 
 			// CurrentColor carries state between calls, so the brush depends on how many bars were
-			// already drawn in this paint. PaintChart resets it to 0. Solid has no case and keeps
-			// the default MainColor brush.
+			// already drawn in this paint. PaintChart resets it to 0. Solid has no case and gets
+			// the default MainColor brush. The caller disposes the brush.
 			switch (Fill)
 			{
 				case ChartFill.Gradient:
@@ -681,7 +684,7 @@ namespace EVBENIA.Charts
 					CurrentColor++;
 					break;
 			}
-			return result;
+			return result ?? new SolidBrush(MainColor);
 		}
 
 
@@ -706,6 +709,8 @@ namespace EVBENIA.Charts
 			// Renders through the same PaintChart, with the bitmap's size as the drawing area.
 			this.PaintChart(g,new Rectangle(0,0,width,height));
 			bmp.Save(fileName,imageFormat);
+			g.Dispose();
+			bmp.Dispose();
 		}
 
 
@@ -772,7 +777,9 @@ namespace EVBENIA.Charts
 
 			CurrentChannel=0;
 
-			g.FillRectangle(new SolidBrush(base.BackColor),drawRectangle);
+			Brush backBrush=new SolidBrush(base.BackColor);
+			g.FillRectangle(backBrush,drawRectangle);
+			backBrush.Dispose();
 			if(base.BackgroundImage!=null)
 			{
 				g.DrawImage(base.BackgroundImage,drawRectangle,0,0,this.BackgroundImage.Width,BackgroundImage.Height,GraphicsUnit.Pixel);
@@ -807,21 +814,23 @@ namespace EVBENIA.Charts
 			{
 				NumberOfChannels=fValues.Length;
 			}
+			if(NumberOfChannels==0)
+				return;
 
-			// at first we need to determine maxValue in all channels
-			double maxValue=0;
+			// at first we need to determine maxValue in the drawn channels; it starts at 1, so
+			// with no positive value the bars have no length
+			double maxValue=1;
 			double current;
-			foreach(int val in fValues)
+			for(int i=0;i<NumberOfChannels;i++)
 			{
-				current=val;
+				current=fValues[i];
 				if(maxValue<current)
 					maxValue=current;
 			}
 
 
 			// With height 256, TopMargin 50 and five channels, each slot is (256-100)/5 = 31 px,
-			// and Small spacing leaves a 31-31/5 = 25 px bar. A channel count of 0 throws
-			// DivideByZeroException.
+			// and Small spacing leaves a 31-31/5 = 25 px bar. A channel count of 0 draws no bars.
 			int channelHeight=(drawRectangle.Height-TopMargin*2)/NumberOfChannels;
 			int tmpHeight=channelHeight;
 
@@ -859,8 +868,7 @@ namespace EVBENIA.Charts
 			{
 				// The largest value fills the width between both margins. For width 448,
 				// LeftMargin 50 and value 30 of max 50, the length is 348*30/50 = 208.8, rounded
-				// to 209. If no value is positive, maxValue stays 0 and Convert.ToInt32 throws on
-				// the result.
+				// to 209.
 				double dblWidth=((drawRectangle.Width-LeftMargin*2)*fValues[i])/maxValue;
 				Rectangle r=new Rectangle(LeftMargin,drawRectangle.Height-k,Convert.ToInt32(dblWidth),tmpHeight);
 
@@ -992,14 +1000,22 @@ namespace EVBENIA.Charts
 
 									if(DisplayCaptionsType==DisplayCaptions.Outside)
 									{
-										g.FillRectangle(new SolidBrush(this.SecondaryColor),captionsRect);
-										g.DrawRectangle(new Pen(this.ForeColor),captionsRect.X,captionsRect.Y,captionsRect.Width,captionsRect.Height);
+										Brush boxBrush=new SolidBrush(this.SecondaryColor);
+										Pen boxPen=new Pen(this.ForeColor);
+										g.FillRectangle(boxBrush,captionsRect);
+										g.DrawRectangle(boxPen,captionsRect.X,captionsRect.Y,captionsRect.Width,captionsRect.Height);
+										boxBrush.Dispose();
+										boxPen.Dispose();
 									}
 								}
 								break;
 						}
 
-						g.DrawString(caption,this.Font,new SolidBrush(this.ForeColor),captionsRect,dStringFormat);
+						Brush textBrush=new SolidBrush(this.ForeColor);
+						g.DrawString(caption,this.Font,textBrush,captionsRect,dStringFormat);
+						textBrush.Dispose();
+						stringFormat.Dispose();
+						dStringFormat.Dispose();
 
 					}
 				}
@@ -1072,8 +1088,12 @@ namespace EVBENIA.Charts
 
 
 			// A value whose box overlaps the caption is not drawn.
+			Brush textBrush=new SolidBrush(this.ForeColor);
 			if(captionRect.IntersectsWith(valueRect)==false)
-				g.DrawString(str,this.Font,new SolidBrush(this.ForeColor),valueRect,dStringFormat);
+				g.DrawString(str,this.Font,textBrush,valueRect,dStringFormat);
+			textBrush.Dispose();
+			stringFormat.Dispose();
+			dStringFormat.Dispose();
 		}
 
 
@@ -1138,14 +1158,18 @@ namespace EVBENIA.Charts
 				// The shadow is offset right and up by ShadowDistance and filled first, so the
 				// segment is painted over it.
 				g.FillPie(pieShadowBrush,new Rectangle(r1.Left+fShadowDistance,r1.Top-fShadowDistance,r1.Width,r1.Height),start_angle,end_angle);
+				pieShadowBrush.Dispose();
 			}
 
 			g.FillPie(b,r1,start_angle,end_angle);
+			b.Dispose();
 
 			// draw outline of pie chart segment
 			if(this.Outline==true)
 			{
-				g.DrawPie(new Pen(ForeColor),r1,start_angle,end_angle);
+				Pen p=new Pen(ForeColor);
+				g.DrawPie(p,r1,start_angle,end_angle);
+				p.Dispose();
 			}
 
 
@@ -1202,14 +1226,17 @@ namespace EVBENIA.Charts
 				Brush shadowBrush=new SolidBrush(roundShadow);
 
 				g.FillRectangle(shadowBrush,new Rectangle(rect.Left+fShadowDistance,rect.Top-fShadowDistance,rect.Width,rect.Height));
+				shadowBrush.Dispose();
 			}
 			g.FillRectangle(b,rect);
+			b.Dispose();
 
 			// outline rectangle
 			if(this.Outline==true)
 			{
 				Pen p=new Pen(ForeColor);
 				g.DrawRectangle(p,rect);
+				p.Dispose();
 			}
 		}
 
@@ -1225,15 +1252,19 @@ namespace EVBENIA.Charts
 				NumberOfChannels=fValues.Length;
 			}
 
+			if(NumberOfChannels==0)
+				return;
+
 			int stepCounter=0;
 
 
-			// at first we need to determine maxValue in all channels to compare with
-			double maxValue=0;
+			// at first we need to determine maxValue in the drawn channels to compare with; it
+			// starts at 1, so with no positive value the bars have no height
+			double maxValue=1;
 			double current;
-			foreach(int val in fValues)
+			for(int i=0;i<NumberOfChannels;i++)
 			{
-				current=val;
+				current=fValues[i];
 				if(maxValue<current)
 					maxValue=current;
 			}
@@ -1310,14 +1341,17 @@ namespace EVBENIA.Charts
 			}
 
 
-			// at first we need to determine the sum of all channels
+			// at first we need to determine the sum of the drawn channels
 			double maxValue=0;
 			double current;
-			foreach(int val in fValues)
+			for(int i=0;i<NumberOfChannels;i++)
 			{
-				current=val;
+				current=fValues[i];
 				maxValue=maxValue+current;
 			}
+			// a zero sum gives every segment a zero angle
+			if(maxValue==0)
+				maxValue=1;
 
 			
 			int spacing=0;
@@ -1341,8 +1375,7 @@ namespace EVBENIA.Charts
 			{
 				// Each segment gets its share of 360 degrees, less one gap per channel. For
 				// example, values 10,20,30,40,50 (sum 150) with Small spacing (3) give
-				// (360-15)*10/150 = 23 degrees for the first segment. A zero sum gives NaN, and
-				// Convert.ToInt32 then throws.
+				// (360-15)*10/150 = 23 degrees for the first segment.
 				double angle=(360-spacing*NumberOfChannels)*fValues[i]/maxValue;
 				int x=LeftMargin;
 				int y=TopMargin;

@@ -251,11 +251,40 @@ namespace EVBENIA.Tests
 		}
 
 		[Fact]
-		public void ValuesAndColorsAreCopiedAndGrowingTheChannelsPadsWithZeros()
+		public void ZeroValuesDrawNoBarsAndHiddenChannelsCountNeitherInTheScaleNorInThePie()
+		{
+			foreach (ChartType type in new[] { ChartType.HorizontalChart, ChartType.VerticalChart, ChartType.PieChart })
+			{
+				ChartsControl zero = Plain(type);
+				zero.Values = new int[5];
+				using (Bitmap bmp = Save(zero))
+					Assert.Equal(0, Count(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height), Main));
+				zero.Values = new int[0];
+				Save(zero).Dispose();
+			}
+
+			// Two channels of 10..50: the longer bar (20) reaches the right margin, and the two
+			// segments go round the whole pie.
+			ChartsControl chart = Plain(ChartType.HorizontalChart);
+			chart.NumberOfChannels = 2;
+			using (Bitmap bmp = Save(chart))
+				Assert.True(Is(bmp, 390, 80, Main));
+			chart.Type = ChartType.PieChart;
+			using (Bitmap bmp = Save(chart))
+				Assert.True(Is(bmp, 171, 125, Main));
+		}
+
+		[Fact]
+		public void ValuesAndColorsAreCopiedAndGrowingTheChannelsPadsWithZerosAndCaptions()
 		{
 			ChartsControl chart = new ChartsControl();
 			chart.NumberOfChannels = 7;
 			Assert.Equal(new[] { 10, 20, 30, 40, 50, 0, 0 }, chart.Values);
+			Assert.Equal(new[] { "Channel 0", "Channel 1", "Channel 2", "Channel 3", "Channel 4", "Channel 5", "Channel 6" }, chart.ChannelCaptions);
+			chart.ChannelCaptions = new[] { "a" };
+			chart.NumberOfChannels = 8;
+			Assert.Equal("a", chart.ChannelCaptions[0]);
+			Assert.Equal(8, chart.ChannelCaptions.Length);
 
 			int[] values = { 1, 2, 3 };
 			Color[] colors = { Color.Red };
@@ -268,13 +297,13 @@ namespace EVBENIA.Tests
 		}
 
 		[Fact]
-		public void GroupSizeOutsideOneToChannelsLessOneThrowsAndKeepsTheOldSize()
+		public void GroupSizeOutsideOneToChannelsThrowsAndKeepsTheOldSize()
 		{
 			ChartsControl chart = new ChartsControl();
-			chart.GroupSize = 4;
-			Assert.Throws<Exception>(() => chart.GroupSize = 5);
+			chart.GroupSize = 5;
+			Assert.Throws<Exception>(() => chart.GroupSize = 6);
 			Assert.Throws<Exception>(() => chart.GroupSize = 0);
-			Assert.Equal(4, chart.GroupSize);
+			Assert.Equal(5, chart.GroupSize);
 		}
 
 		[Fact]
