@@ -209,6 +209,7 @@ namespace EVBENIA.Plot
 			_PaintAdditional(graphics);
 
 			StringFormat drawFormat = new StringFormat(StringFormatFlags.DirectionVertical);
+			drawFormat.Dispose();
 			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 
 			// drawing the title 
@@ -226,6 +227,7 @@ namespace EVBENIA.Plot
 			graphics.DrawString(LabelY, this.Font, brushText, tagSize.Width/2.0F, Height/2-tagSize.Height/2.0F, drawFormat);
 
 			// drawing the vertical axise values
+			drawFormat.Dispose();
 			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 			// Convert.ToInt32 rounds to nearest, so the first mark can fall below StartY. For
 			// example, StartY 1.4 with StepY 1 starts at 1.
@@ -242,6 +244,7 @@ namespace EVBENIA.Plot
 			marginY = 0;
 
 			// drawing the horizontal axise label
+			drawFormat.Dispose();
 			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 			titleSize = graphics.MeasureString(LabelX, this.Font, 1000, drawFormat);
 			// Two LabelX heights plus the tick label height and one pixel form the bottom margin.
@@ -249,6 +252,7 @@ namespace EVBENIA.Plot
 			graphics.DrawString(LabelX, this.Font, brushText, Width/2-titleSize.Width/2.0F, Height-titleSize.Height*3.0F/2.0F, drawFormat);
 
 			// drawing the horizontal axise values
+			drawFormat.Dispose();
 			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 			double startMarkX = Convert.ToInt32(StartX/StepX)*StepX;
 			for(double x = startMarkX; x<EndX; x+=StepX)
@@ -310,7 +314,7 @@ namespace EVBENIA.Plot
 					+LabelY+"="+curY.ToString(DecimalMask);
 				Size hintSize = graphics.MeasureString(hintString,Font).ToSize();
 				graphics.FillRectangle(SystemBrushes.Info,hintTextX,hintTextY,hintSize.Width,hintSize.Height);
-				graphics.DrawRectangle(new Pen(new SolidBrush(GridColor),1.0F),hintTextX,hintTextY,hintSize.Width,hintSize.Height);
+				graphics.DrawRectangle(gridPen,hintTextX,hintTextY,hintSize.Width,hintSize.Height);
 				
 				graphics.DrawString(hintString,Font,SystemBrushes.WindowText,hintTextX,hintTextY,StringFormat.GenericDefault);
 			}
@@ -323,6 +327,10 @@ namespace EVBENIA.Plot
 				EVBENIAPlotControl_Paint(sender, e);
 			}
 			graphics.Flush(System.Drawing.Drawing2D.FlushIntention.Sync);
+			drawFormat.Dispose();
+			gridPen.Dispose();
+			backBrush.Dispose();
+			brushText.Dispose();
 		}
 
 		#region Properties
@@ -542,13 +550,15 @@ namespace EVBENIA.Plot
 			if(plotValues.PlotYArray.Length<ptsCount)
 				ptsCount = plotValues.PlotYArray.Length;
 
+			// A line with no point draws nothing.
+			if(ptsCount==0)
+				return;
 			Point[] ptPlot = new Point[ptsCount];
-			// Needs at least one point.
 			ptPlot[0] = GetDisplayValue(plotValues.PlotXArray[0],plotValues.PlotYArray[0]);
-			// all shifted on lineWidth to fit in the rectangle region 
+			// all shifted on the pen width to fit in the rectangle region 
 			// if it has big width
-			int bottom = ptPlot[0].Y+Convert.ToInt32(plotValues.LineWidth);
-			int top = ptPlot[0].Y-Convert.ToInt32(plotValues.LineWidth);
+			int bottom = ptPlot[0].Y+width;
+			int top = ptPlot[0].Y-width;
 			int left = ptPlot[0].X;
 			int right = ptPlot[0].X;
 			for(int i=0; i<ptsCount; ++i)
@@ -568,20 +578,29 @@ namespace EVBENIA.Plot
 			if(plotValues.IsGradient)
 			{
 				// Rebuilt on every paint because it depends on the current screen positions. It
-				// replaces any earlier LineBrush.
+				// replaces the gradient brush of the paint before. The rectangle is at least one
+				// pixel high, so a flat thin line still gets a brush.
+				if(plotValues.LineBrush is System.Drawing.Drawing2D.LinearGradientBrush)
+					plotValues.LineBrush.Dispose();
 				plotValues.LineBrush = new System.Drawing.Drawing2D.LinearGradientBrush(
-					new Rectangle(left-1,top,right-left+1,bottom-top), plotValues.HighColor, plotValues.LowColor,
+					new Rectangle(left-1,top,right-left+1,bottom-top+1), plotValues.HighColor, plotValues.LowColor,
 					90.0F, false);
 			}
-			g.DrawLines(new Pen(plotValues.LineBrush,(float)width), ptPlot);
+			// DrawLines needs two points; a single point gets only its label.
+			Pen linePen = new Pen(plotValues.LineBrush,(float)width);
+			if(ptsCount>1)
+				g.DrawLines(linePen, ptPlot);
+			linePen.Dispose();
 			
 			if(plotValues.PointLabel!=null)
 			{
+				Font labelFont = new Font(FontFamily.GenericMonospace,28.25F);
 				for(int i=0; i<ptsCount; ++i)
 				{
-					SizeF labelSize = g.MeasureString(plotValues.PointLabel, new Font(FontFamily.GenericMonospace,28.25F) );
-					g.DrawString(plotValues.PointLabel, new Font(FontFamily.GenericMonospace,28.25F), plotValues.LineBrush, new PointF(ptPlot[i].X-labelSize.Width/2, ptPlot[i].Y-labelSize.Height/2));
+					SizeF labelSize = g.MeasureString(plotValues.PointLabel, labelFont );
+					g.DrawString(plotValues.PointLabel, labelFont, plotValues.LineBrush, new PointF(ptPlot[i].X-labelSize.Width/2, ptPlot[i].Y-labelSize.Height/2));
 				}
+				labelFont.Dispose();
 			}
 
 		}
@@ -672,7 +691,8 @@ namespace EVBENIA.Plot
 						// Nothing changes until the drag covers ZoomStepX in data units. The step
 						// is then clamped to exactly ZoomStepX, and the anchor is reset only then,
 						// so small moves add up.
-						if(Math.Abs(scale)>=ZoomStepX)
+						// A step that would close the range is not taken.
+						if(Math.Abs(scale)>=ZoomStepX && EndX-StartX+2*ZoomStepX*Math.Sign(scale)>0)
 						{
 							scale = ZoomStepX*Math.Sign(scale);
 							// Keeps the number of grid intervals when the range grows or shrinks
@@ -696,7 +716,7 @@ namespace EVBENIA.Plot
 						// Negated because screen Y grows downward, so dragging up widens the Y
 						// range.
 						double scale = -(e.Y-startMoveY)/boundHeight;
-						if(Math.Abs(scale)>=ZoomStepY)
+						if(Math.Abs(scale)>=ZoomStepY && EndY-StartY+2*ZoomStepY*Math.Sign(scale)>0)
 						{
 							scale = ZoomStepY*Math.Sign(scale);
 							StepY/=((EndY-StartY)/(EndY-StartY+2*scale));
@@ -820,7 +840,7 @@ namespace EVBENIA.Plot
 			// loop on all plot lines in canvas
 			foreach (PlotLine plot in plotList)
 			{
-				if(first)
+				if(first && plot.PlotXArray.Length>0 && plot.PlotYArray.Length>0)
 				{
 					left = right = plot.PlotXArray[0];
 					top = bottom = plot.PlotYArray[0];
@@ -859,19 +879,26 @@ namespace EVBENIA.Plot
 			double xCount = (EndX-StartX)/StepX;
 			double yCount = (EndY-StartY)/StepY;
 
-			// Each limit setter checks against the other end's current value. If the new X range
-			// lies wholly right of the old EndX, the StartX assignment is ignored. For left 2.3
-			// and ZoomStepX 1, StartX becomes 2.0.
-			StartX = left-left%ZoomStepX;
-			EndX = right+right%ZoomStepX;
-			StartY = top-top%ZoomStepY;
-			EndY = bottom+bottom%ZoomStepY;
+			// Each limit setter checks against the other end's current value, so the end is set
+			// before and after the start: one of the two takes, whichever side of the old range
+			// the new one lies. Starts round down to a ZoomStep multiple: for left 2.3 and
+			// ZoomStepX 1, StartX becomes 2.0, and for -2.3 it becomes -3.0. Ends move up by the
+			// remainder's size.
+			EndX = right+Math.Abs(right%ZoomStepX);
+			StartX = Math.Floor(left/ZoomStepX)*ZoomStepX;
+			EndX = right+Math.Abs(right%ZoomStepX);
+			EndY = bottom+Math.Abs(bottom%ZoomStepY);
+			StartY = Math.Floor(top/ZoomStepY)*ZoomStepY;
+			EndY = bottom+Math.Abs(bottom%ZoomStepY);
 			StepX = (EndX-StartX)/xCount;
 			StepY = (EndY-StartY)/yCount;
 			// Trims the step to a multiple of ZoomStep/count. For example, 2.3 with ZoomStepY 1
-			// and 4 intervals becomes 2.25.
-			StepY-=StepY%(ZoomStepY/yCount);
-			StepX-=StepX%(ZoomStepX/xCount);
+			// and 4 intervals becomes 2.25. A step below ZoomStep/count would trim to zero and
+			// is kept as it is.
+			if(StepY>=ZoomStepY/yCount)
+				StepY-=StepY%(ZoomStepY/yCount);
+			if(StepX>=ZoomStepX/xCount)
+				StepX-=StepX%(ZoomStepX/xCount);
 		}
 		/// <summary>
 		/// Mask to display numbers.

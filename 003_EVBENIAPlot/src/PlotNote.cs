@@ -124,18 +124,26 @@ namespace EVBENIA.Plot
             // Reversed diagonal makes the title band stand out against the body gradient.
             LinearGradientBrush titleBrush=new LinearGradientBrush(new Rectangle(x,y,Width,Height),TopColor,BottomColor,LinearGradientMode.BackwardDiagonal);
             g.FillRectangle(backBrush,x,y,Width,Height);
-            Pen borderPen=new Pen(new SolidBrush(BorderColor),1);
+            Pen borderPen=new Pen(BorderColor,1);
             g.DrawRectangle(borderPen,x,y,Width,Height);
             // The band is inset by 2 pixels to stay inside the 1-pixel border.
             g.FillRectangle(titleBrush,x+2,y+2,Width-2,titleSize.Height);
 
             Font titleFont=new Font(font,FontStyle.Bold);
+            Brush textBrush=new SolidBrush(TextColor);
 
-            g.DrawString(title,titleFont,new SolidBrush(TextColor),leftMargin+x,2+y,StringFormat.GenericDefault);
+            g.DrawString(title,titleFont,textBrush,leftMargin+x,2+y,StringFormat.GenericDefault);
 
             // Body text starts below the title plus the top margin and is indented by twice the
             // left margin.
-            g.DrawString(text,font,new SolidBrush(TextColor),new RectangleF(leftMargin*2+x,titleSize.Height+topMargin+y,Width-leftMargin*2,Height-(titleSize.Height+topMargin)),sf);
+            g.DrawString(text,font,textBrush,new RectangleF(leftMargin*2+x,titleSize.Height+topMargin+y,Width-leftMargin*2,Height-(titleSize.Height+topMargin)),sf);
+
+            textBrush.Dispose();
+            titleFont.Dispose();
+            borderPen.Dispose();
+            titleBrush.Dispose();
+            backBrush.Dispose();
+            sf.Dispose();
 
         }
     }

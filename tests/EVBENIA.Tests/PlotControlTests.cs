@@ -85,6 +85,27 @@ namespace EVBENIA.Tests
 		}
 
 		[Fact]
+		public void LinesOfOneOrNoPointAndAFlatThinGradientLineStillPaint()
+		{
+			Probe plot = new Probe();
+			plot.Plot(new double[0], new double[0]);
+			plot.Plot(new double[] { 3 }, new double[] { 3 }).PointLabel = "x";
+			plot.Plot(new double[] { 0, 10 }, new double[] { 5, 5 }, Color.Blue, Color.Lime, 0.02);
+			plot.ZoomBounds();
+			Assert.True(plot.StartX <= -0.02 && plot.EndX >= 10.02);
+			using (Bitmap bmp = plot.Draw())
+			{
+				Point p = plot.At(3, 3), q = plot.At(5, 5);
+				// The label of the single point, and the gradient line between blue and lime.
+				Assert.True(ChartsControlTests.Count(bmp, new Rectangle(p.X - 8, p.Y - 8, 16, 16), Color.Black) > 0);
+				bool line = false;
+				for (int y = q.Y - 3; y <= q.Y + 3; y++)
+					line |= bmp.GetPixel(q.X, y).R < 50 && bmp.GetPixel(q.X, y).G > 100;
+				Assert.True(line);
+			}
+		}
+
+		[Fact]
 		public void HistogramDrawsABarFromZeroToEachValue()
 		{
 			Probe plot = new Probe();
@@ -134,6 +155,12 @@ namespace EVBENIA.Tests
 			Assert.True(plot.EndX >= noteRight && plot.EndY >= 4.1);
 			Assert.InRange((plot.EndX - plot.StartX) / plot.StepX, 10, 11);
 			Assert.InRange((plot.EndY - plot.StartY) / plot.StepY, 10, 11);
+
+			// Negative extents round outward, and a range under one ZoomStep keeps a grid step.
+			plot = new Probe();
+			plot.Plot(new double[] { -7.5, -2.5 }, new double[] { 0.2, 0.3 });
+			plot.ZoomBounds();
+			Assert.True(plot.StartX <= -7.6 && plot.EndX >= -2.4 && plot.StepY > 0);
 		}
 
 		[Fact]
@@ -179,6 +206,16 @@ namespace EVBENIA.Tests
 			Assert.Equal(11, plot.EndX, 6);
 			Assert.Equal(1.2, plot.StepX, 6);
 			Assert.Equal(10, plot.EndY);
+
+			// Dragging left narrows X by 2 ZoomSteps a time, but never closes the range.
+			for (int i = 0; i < 8; i++)
+			{
+				plot.Down(390, bottom);
+				plot.Move(40, bottom);
+				plot.Up(40, bottom);
+			}
+			Assert.Equal(2, plot.EndX - plot.StartX, 6);
+			Assert.True(plot.StepX > 0);
 
 			// In the left margin, dragging up widens Y.
 			perY = plot.PixelsPerY;
