@@ -757,12 +757,14 @@ namespace EVBENIA.Charts.Demo.Full
 				evbeniaCharts1.SaveToFile(form.fileName, imf, form.outputWidth, form.outputHeight);
             
 			}
+			form.Dispose();
 		}
 
 		private void button_about_Click(object sender, System.EventArgs e)
 		{
 			AboutDialog form = new AboutDialog();
 			form.ShowDialog();
+			form.Dispose();
 		}
 
 		private void button_close_Click(object sender, System.EventArgs e)
