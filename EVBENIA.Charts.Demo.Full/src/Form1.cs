@@ -153,7 +153,7 @@ namespace EVBENIA.Charts.Demo.Full
             this.type_radioButton_pie_chart.Size = new System.Drawing.Size(104, 24);
             this.type_radioButton_pie_chart.TabIndex = 2;
             this.type_radioButton_pie_chart.Text = "Pie Chart";
-            this.type_radioButton_pie_chart.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged);
+            this.type_radioButton_pie_chart.CheckedChanged += new System.EventHandler(this.type_radioButton_pie_chart_CheckedChanged);
             // 
             // type_radioButton_horizontal_bar
             // 
@@ -176,7 +176,7 @@ namespace EVBENIA.Charts.Demo.Full
             this.type_radioButton_vertical_bar.TabIndex = 0;
             this.type_radioButton_vertical_bar.TabStop = true;
             this.type_radioButton_vertical_bar.Text = "Vertical bar";
-            this.type_radioButton_vertical_bar.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.type_radioButton_vertical_bar.CheckedChanged += new System.EventHandler(this.type_radioButton_vertical_bar_CheckedChanged);
             // 
             // groupBox2
             // 
@@ -551,8 +551,7 @@ namespace EVBENIA.Charts.Demo.Full
 			button_start.Enabled=false;
 			button_stop.Enabled=true;
 			// Seven channels match the seven captions and seven sample values set in the designer.
-			int nChs = 7;
-			evbeniaCharts1.NumberOfChannels = nChs;
+			evbeniaCharts1.NumberOfChannels = 7;
 			timer1.Enabled = true;
 		}
 
@@ -574,7 +573,7 @@ namespace EVBENIA.Charts.Demo.Full
 			}
 		}
 
-		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
+		private void type_radioButton_vertical_bar_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// CheckedChanged fires on both the button being cleared and the one being selected.
 			// This check lets only the newly selected button set the chart type.
@@ -588,7 +587,7 @@ namespace EVBENIA.Charts.Demo.Full
 				evbeniaCharts1.Type=ChartType.HorizontalChart;
 		}
 
-		private void radioButton3_CheckedChanged(object sender, System.EventArgs e)
+		private void type_radioButton_pie_chart_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (type_radioButton_pie_chart.Checked) 
 				evbeniaCharts1.Type=ChartType.PieChart;
