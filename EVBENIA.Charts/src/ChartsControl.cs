@@ -167,17 +167,17 @@ namespace EVBENIA.Charts
 				// only the first NumberOfChannels entries.
 				if(fNumberOfChannels>fValues.Length)
 				{
-					int[] tmpArray=new int[value];
-					string[] tmpArray2=new string[Math.Max(value,ChannelCaptions.Length)];
+					int[] newValues=new int[value];
+					string[] newCaptions=new string[Math.Max(value,ChannelCaptions.Length)];
 
-					for(int i=0;i<tmpArray2.Length;i++)
+					for(int i=0;i<newCaptions.Length;i++)
 					{
 						if(i<this.Values.Length)
-							tmpArray[i]=Values[i];
-						tmpArray2[i]=i<ChannelCaptions.Length ? ChannelCaptions[i] : "Channel " +i.ToString();
+							newValues[i]=Values[i];
+						newCaptions[i]=i<ChannelCaptions.Length ? ChannelCaptions[i] : "Channel " +i.ToString();
 					}
-					this.Values=tmpArray;
-					this.ChannelCaptions=tmpArray2;
+					this.Values=newValues;
+					this.ChannelCaptions=newCaptions;
 				}
 				this.Invalidate();
 			}
@@ -820,30 +820,28 @@ namespace EVBENIA.Charts
 			// at first we need to determine maxValue in the drawn channels; it starts at 1, so
 			// with no positive value the bars have no length
 			double maxValue=1;
-			double current;
 			for(int i=0;i<NumberOfChannels;i++)
 			{
-				current=fValues[i];
-				if(maxValue<current)
-					maxValue=current;
+				if(maxValue<fValues[i])
+					maxValue=fValues[i];
 			}
 
 
 			// With height 256, TopMargin 50 and five channels, each slot is (256-100)/5 = 31 px,
 			// and Small spacing leaves a 31-31/5 = 25 px bar. A channel count of 0 draws no bars.
 			int channelHeight=(drawRectangle.Height-TopMargin*2)/NumberOfChannels;
-			int tmpHeight=channelHeight;
+			int barHeight=channelHeight;
 
 			switch(fSpacing)
 			{
 				case ChartSpace.Small:
-					tmpHeight=channelHeight-(tmpHeight/5);
+					barHeight=channelHeight-(barHeight/5);
 					break;
 				case ChartSpace.Medium:
-					tmpHeight=channelHeight-(tmpHeight/3);
+					barHeight=channelHeight-(barHeight/3);
 					break;
 				case ChartSpace.Large:
-					tmpHeight=channelHeight-(tmpHeight/2);
+					barHeight=channelHeight-(barHeight/2);
 					break;
 			}
 
@@ -851,9 +849,9 @@ namespace EVBENIA.Charts
 			// above: spaceCh = 5/2 = 2, and dblSpace = (31-25-2)*2/6 = 1.33, rounded to 1, giving
 			// 26 px bars in 32 px slots. With GroupSize 1, spaceCh is 0 and nothing changes.
 			int spaceCh=(fGroupSize-1)*NumberOfChannels/fGroupSize;
-			double dblSpace=(((double)channelHeight)-((double)tmpHeight)-2)*((double)spaceCh);
-			dblSpace=dblSpace/(double)(NumberOfChannels+1);
-			tmpHeight =tmpHeight+Convert.ToInt32(dblSpace);
+			double dblSpace=(channelHeight-barHeight-2)*spaceCh;
+			dblSpace=dblSpace/(NumberOfChannels+1);
+			barHeight =barHeight+Convert.ToInt32(dblSpace);
 			channelHeight=channelHeight+Convert.ToInt32(dblSpace);
 
 			// now draw channels
@@ -870,7 +868,7 @@ namespace EVBENIA.Charts
 				// LeftMargin 50 and value 30 of max 50, the length is 348*30/50 = 208.8, rounded
 				// to 209.
 				double dblWidth=((drawRectangle.Width-LeftMargin*2)*fValues[i])/maxValue;
-				Rectangle r=new Rectangle(LeftMargin,drawRectangle.Height-k,Convert.ToInt32(dblWidth),tmpHeight);
+				Rectangle r=new Rectangle(LeftMargin,drawRectangle.Height-k,Convert.ToInt32(dblWidth),barHeight);
 
 				stepCounter++;
 
@@ -883,7 +881,7 @@ namespace EVBENIA.Charts
 				}
 				else
 				{
-					k=k+tmpHeight+1;
+					k=k+barHeight+1;
 				}
 
 
@@ -1104,9 +1102,9 @@ namespace EVBENIA.Charts
 		/// <param name="x">Left position of chart.</param>
 		/// <param name="y">Top position of chart.</param>
 		/// <param name="start_angle">Start angle of each segment.</param>
-		/// <param name="end_angle">End angle of each segment.</param>
+		/// <param name="sweep_angle">Sweep angle of each segment.</param>
 		///<param name="spacing">Space between segments in degrees.</param>
-		private void DrawPieSegment(Graphics g,int x,int y,int start_angle,int end_angle,int spacing)
+		private void DrawPieSegment(Graphics g,int x,int y,int start_angle,int sweep_angle,int spacing)
 		{
 			double dx=x;
 			double dy=y;
@@ -1119,11 +1117,10 @@ namespace EVBENIA.Charts
 
 			// The pie's size comes from the drawing area minus the margins, and spacing is taken
 			// off both sides to leave room for the outward offset.
-			Rectangle bound=drawRectangle;
 
 			// determine x-y , witdh and height of pie chart segment
-			cX=bound.Width-2*LeftMargin-2*spacing;
-			cY=bound.Height-2*TopMargin-2*spacing;
+			cX=drawRectangle.Width-2*LeftMargin-2*spacing;
+			cY=drawRectangle.Height-2*TopMargin-2*spacing;
 			// The longer side is shrunk to the shorter one so the pie stays round, and the pie is
 			// centred along the longer axis. For a 448 by 256 control with margins 50 and spacing
 			// 3, 342 by 150 becomes 150 by 150, and dx moves right by 96.
@@ -1138,11 +1135,11 @@ namespace EVBENIA.Charts
 				cY=cX;
 			}
 
-			// end_angle holds the sweep, so start_angle + end_angle/2 is the segment's bisector in
-			// whole degrees. The segment is pushed out along it by spacing pixels, which opens the
-			// gaps. Start 26 with sweep 46 gives 49 degrees.
-			offsetX= spacing*System.Math.Cos(System.Convert.ToDouble(start_angle + end_angle / 2) * Math.PI/180);
-			offsetY= spacing*System.Math.Sin(System.Convert.ToDouble(start_angle + end_angle / 2) * Math.PI/180); 
+			// start_angle + sweep_angle/2 is the segment's bisector in whole degrees. The segment
+			// is pushed out along it by spacing pixels, which opens the gaps. Start 26 with sweep
+			// 46 gives 49 degrees.
+			offsetX= spacing*System.Math.Cos((start_angle + sweep_angle / 2) * Math.PI/180);
+			offsetY= spacing*System.Math.Sin((start_angle + sweep_angle / 2) * Math.PI/180); 
 			r1 = new Rectangle(Convert.ToInt32(dx+offsetX),Convert.ToInt32(dy+offsetY),Convert.ToInt32(cX),Convert.ToInt32(cY));
 
 			b=GetCurrentBrush(r1);
@@ -1152,23 +1149,23 @@ namespace EVBENIA.Charts
 			{
 				// ShadowOpacity 0-100 maps to alpha 0-250, so 50 gives 125. Color.FromArgb throws
 				// for an alpha outside 0..255, which happens for opacities below 0 or above 102.
-				Color pieShadowColor=Color.FromArgb(Convert.ToInt32(((double)ShadowOpacity)*2.5),ShadowColor);
+				Color pieShadowColor=Color.FromArgb(Convert.ToInt32(ShadowOpacity*2.5),ShadowColor);
 				Brush pieShadowBrush=new SolidBrush(pieShadowColor);
 
 				// The shadow is offset right and up by ShadowDistance and filled first, so the
 				// segment is painted over it.
-				g.FillPie(pieShadowBrush,new Rectangle(r1.Left+fShadowDistance,r1.Top-fShadowDistance,r1.Width,r1.Height),start_angle,end_angle);
+				g.FillPie(pieShadowBrush,new Rectangle(r1.Left+fShadowDistance,r1.Top-fShadowDistance,r1.Width,r1.Height),start_angle,sweep_angle);
 				pieShadowBrush.Dispose();
 			}
 
-			g.FillPie(b,r1,start_angle,end_angle);
+			g.FillPie(b,r1,start_angle,sweep_angle);
 			b.Dispose();
 
 			// draw outline of pie chart segment
 			if(this.Outline==true)
 			{
 				Pen p=new Pen(ForeColor);
-				g.DrawPie(p,r1,start_angle,end_angle);
+				g.DrawPie(p,r1,start_angle,sweep_angle);
 				p.Dispose();
 			}
 
@@ -1182,8 +1179,8 @@ namespace EVBENIA.Charts
 			double pX1=radius * Math.Cos(start_angle*Math.PI/180)+ r1.Left + r1.Width/2;
 			double pY1=radius * Math.Sin(start_angle*Math.PI/180)+ r1.Top+ r1.Height/2;
 
-			double pX2=radius * Math.Cos(((double)start_angle+(double)end_angle)*Math.PI/180)+ r1.Left + r1.Width/2;
-			double pY2=radius * Math.Sin(((double)start_angle+(double)end_angle)*Math.PI/180)+ r1.Top+ r1.Height/2;
+			double pX2=radius * Math.Cos((start_angle+sweep_angle)*Math.PI/180)+ r1.Left + r1.Width/2;
+			double pY2=radius * Math.Sin((start_angle+sweep_angle)*Math.PI/180)+ r1.Top+ r1.Height/2;
 
 			double pX3=r1.Left + r1.Width/2;
 			double pY3=r1.Top + r1.Height/2;
@@ -1193,8 +1190,8 @@ namespace EVBENIA.Charts
 			{
 				// For outside captions the third point moves to twice the radius along the
 				// bisector, which pulls the box out past the rim.
-				pX3=2*radius * Math.Cos((start_angle+end_angle/2.0)*Math.PI/180)+ r1.Left + r1.Width/2;
-				pY3=2*radius * Math.Sin((start_angle+end_angle/2.0)*Math.PI/180)+ r1.Top+ r1.Height/2;
+				pX3=2*radius * Math.Cos((start_angle+sweep_angle/2.0)*Math.PI/180)+ r1.Left + r1.Width/2;
+				pY3=2*radius * Math.Sin((start_angle+sweep_angle/2.0)*Math.PI/180)+ r1.Top+ r1.Height/2;
 			}
 
 			double minX=Math.Min(pX1,Math.Min(pX2,pX3));
@@ -1222,8 +1219,8 @@ namespace EVBENIA.Charts
 			// draw shadow
 			if(DropsShadow==true)
 			{
-				Color roundShadow=Color.FromArgb(Convert.ToInt32(((double)ShadowOpacity)*2.5),ShadowColor);
-				Brush shadowBrush=new SolidBrush(roundShadow);
+				Color barShadowColor=Color.FromArgb(Convert.ToInt32(ShadowOpacity*2.5),ShadowColor);
+				Brush shadowBrush=new SolidBrush(barShadowColor);
 
 				g.FillRectangle(shadowBrush,new Rectangle(rect.Left+fShadowDistance,rect.Top-fShadowDistance,rect.Width,rect.Height));
 				shadowBrush.Dispose();
@@ -1261,37 +1258,35 @@ namespace EVBENIA.Charts
 			// at first we need to determine maxValue in the drawn channels to compare with; it
 			// starts at 1, so with no positive value the bars have no height
 			double maxValue=1;
-			double current;
 			for(int i=0;i<NumberOfChannels;i++)
 			{
-				current=fValues[i];
-				if(maxValue<current)
-					maxValue=current;
+				if(maxValue<fValues[i])
+					maxValue=fValues[i];
 			}
 
 
 			int channelWidth=(drawRectangle.Width-LeftMargin*2)/NumberOfChannels;
-			int tmpWidth=channelWidth;
+			int barWidth=channelWidth;
 
 			switch(fSpacing)
 			{
 				case ChartSpace.Small:
-					tmpWidth=channelWidth-(tmpWidth/5);
+					barWidth=channelWidth-(barWidth/5);
 					break;
 				case ChartSpace.Medium:
-					tmpWidth=channelWidth-(tmpWidth/3);
+					barWidth=channelWidth-(barWidth/3);
 					break;
 				case ChartSpace.Large:
-					tmpWidth=channelWidth-(tmpWidth/2);
+					barWidth=channelWidth-(barWidth/2);
 					break;
 			}
 
 			int spaceCh=(fGroupSize-1)*NumberOfChannels/fGroupSize;
 			// Widens bars the same way as the horizontal layout, but without the 2 px allowance
 			// and divided by the channel count.
-			double dblSpace=((double)channelWidth-(double)tmpWidth)*((double)spaceCh);
-			dblSpace=dblSpace/(double)NumberOfChannels;
-			tmpWidth =tmpWidth+Convert.ToInt32(dblSpace);
+			double dblSpace=(channelWidth-barWidth)*spaceCh;
+			dblSpace=dblSpace/NumberOfChannels;
+			barWidth =barWidth+Convert.ToInt32(dblSpace);
 			channelWidth=channelWidth+Convert.ToInt32(dblSpace);
 
 			// now draw channels
@@ -1304,7 +1299,7 @@ namespace EVBENIA.Charts
 				double dblHeight=((drawRectangle.Height-TopMargin*2)*fValues[i])/maxValue;
 				// Bars stand on a baseline TopMargin above the drawing area's bottom and grow
 				// upward by value/max of the height between the margins.
-				Rectangle r=new Rectangle(LeftMargin+k,drawRectangle.Height-Convert.ToInt32(dblHeight)-TopMargin,tmpWidth,Convert.ToInt32(dblHeight));
+				Rectangle r=new Rectangle(LeftMargin+k,drawRectangle.Height-Convert.ToInt32(dblHeight)-TopMargin,barWidth,Convert.ToInt32(dblHeight));
 
 				stepCounter++;
 
@@ -1315,7 +1310,7 @@ namespace EVBENIA.Charts
 				}
 				else
 				{
-					k=k+tmpWidth+1;
+					k=k+barWidth+1;
 				}
 
 				DrawBar(g1,r);
@@ -1342,16 +1337,14 @@ namespace EVBENIA.Charts
 
 
 			// at first we need to determine the sum of the drawn channels
-			double maxValue=0;
-			double current;
+			double sum=0;
 			for(int i=0;i<NumberOfChannels;i++)
 			{
-				current=fValues[i];
-				maxValue=maxValue+current;
+				sum=sum+fValues[i];
 			}
 			// a zero sum gives every segment a zero angle
-			if(maxValue==0)
-				maxValue=1;
+			if(sum==0)
+				sum=1;
 
 			
 			int spacing=0;
@@ -1376,11 +1369,9 @@ namespace EVBENIA.Charts
 				// Each segment gets its share of 360 degrees, less one gap per channel. For
 				// example, values 10,20,30,40,50 (sum 150) with Small spacing (3) give
 				// (360-15)*10/150 = 23 degrees for the first segment.
-				double angle=(360-spacing*NumberOfChannels)*fValues[i]/maxValue;
-				int x=LeftMargin;
-				int y=TopMargin;
+				double angle=(360-spacing*NumberOfChannels)*fValues[i]/sum;
 
-				DrawPieSegment(g1,x,y,hStartAngle,Convert.ToInt32(angle),spacing);
+				DrawPieSegment(g1,LeftMargin,TopMargin,hStartAngle,Convert.ToInt32(angle),spacing);
 
 				// The next segment starts after this one's rounded sweep plus the gap. In the
 				// example above, the second segment starts at 23+3 = 26 degrees.
