@@ -208,9 +208,7 @@ namespace EVBENIA.Plot
 			// of this file.
 			_PaintAdditional(graphics);
 
-			StringFormat drawFormat = new StringFormat(StringFormatFlags.DirectionVertical);
-			drawFormat.Dispose();
-			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
+			StringFormat drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 
 			// drawing the title 
 			SizeF titleSize = graphics.MeasureString(Title, this.Font, 1000, drawFormat);
@@ -227,8 +225,6 @@ namespace EVBENIA.Plot
 			graphics.DrawString(LabelY, this.Font, brushText, tagSize.Width/2.0F, Height/2-tagSize.Height/2.0F, drawFormat);
 
 			// drawing the vertical axise values
-			drawFormat.Dispose();
-			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 			// Convert.ToInt32 rounds to nearest, so the first mark can fall below StartY. For
 			// example, StartY 1.4 with StepY 1 starts at 1.
 			double startMarkY = Convert.ToInt32(StartY/StepY)*StepY;
@@ -244,16 +240,12 @@ namespace EVBENIA.Plot
 			marginY = 0;
 
 			// drawing the horizontal axise label
-			drawFormat.Dispose();
-			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 			titleSize = graphics.MeasureString(LabelX, this.Font, 1000, drawFormat);
 			// Two LabelX heights plus the tick label height and one pixel form the bottom margin.
 			marginY+=Convert.ToInt32(titleSize.Height*2.0);
 			graphics.DrawString(LabelX, this.Font, brushText, Width/2-titleSize.Width/2.0F, Height-titleSize.Height*3.0F/2.0F, drawFormat);
 
 			// drawing the horizontal axise values
-			drawFormat.Dispose();
-			drawFormat = new StringFormat(StringFormatFlags.FitBlackBox);
 			double startMarkX = Convert.ToInt32(StartX/StepX)*StepX;
 			for(double x = startMarkX; x<EndX; x+=StepX)
 			{
@@ -569,8 +561,8 @@ namespace EVBENIA.Plot
 					// Extents of the points, padded by the pen width vertically, give the gradient
 					// rectangle. HighColor is at the top and LowColor at the bottom of this line
 					// only.
-					if(bottom<ptPlot[i].Y) bottom = ptPlot[i].Y+Convert.ToInt32(width);
-					if(top>ptPlot[i].Y) top = ptPlot[i].Y-Convert.ToInt32(width);
+					if(bottom<ptPlot[i].Y) bottom = ptPlot[i].Y+width;
+					if(top>ptPlot[i].Y) top = ptPlot[i].Y-width;
 					if(right<ptPlot[i].X) right = ptPlot[i].X;
 					if(left>ptPlot[i].X) left = ptPlot[i].X;
 				}
@@ -847,23 +839,20 @@ namespace EVBENIA.Plot
 					first = false;
 				}
 				// loop on x coordinate in plot line
-				foreach(var d in plot.PlotXArray)
+				foreach(double plotXDbl in plot.PlotXArray)
 				{
-					double plotXDbl = (double)d;
 					if(left>plotXDbl-plot.LineWidth) left=plotXDbl-plot.LineWidth;
 					if(right<plotXDbl+plot.LineWidth) right=plotXDbl+plot.LineWidth;
 				}
-				foreach(var d in plot.PlotYArray)
+				foreach(double plotYDbl in plot.PlotYArray)
 				{
-					double plotYDbl = (double)d;
 					if(top>plotYDbl-plot.LineWidth) top=plotYDbl-plot.LineWidth;
 					if(bottom<plotYDbl+plot.LineWidth) bottom=plotYDbl+plot.LineWidth;
 				}
 			}
 			// loop on all notes in canvas
-			foreach(var plotNote in noteList)
+			foreach(PlotNote note in noteList)
 			{
-				PlotNote note = (PlotNote)plotNote;
 				double boundWidth = BoundsRect.Width/(EndX-StartX);
 				double boundHeight = BoundsRect.Height/(EndY-StartY);
 				// The note's pixel height is converted to data units and extends below its anchor.

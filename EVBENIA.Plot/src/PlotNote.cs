@@ -116,9 +116,9 @@ namespace EVBENIA.Plot
             Size textSize=g.MeasureString(text,font,1000,sf).ToSize();
             // Title and text widths are added, not maxed, so the box is wider than either line
             // alone, e.g. 60 + 200 + 2*5 = 270.
-            Width=System.Convert.ToInt32(titleSize.Width+textSize.Width+leftMargin*2);
+            Width=titleSize.Width+textSize.Width+leftMargin*2;
             // Extra 2 pixels matches the 2-pixel offset used for the title band and title text.
-            Height=System.Convert.ToInt32(titleSize.Height+topMargin*2+textSize.Height+2);
+            Height=titleSize.Height+topMargin*2+textSize.Height+2;
 
             LinearGradientBrush backBrush=new LinearGradientBrush(new Rectangle(x,y,Width,Height),TopColor,BottomColor,LinearGradientMode.ForwardDiagonal);
             // Reversed diagonal makes the title band stand out against the body gradient.
