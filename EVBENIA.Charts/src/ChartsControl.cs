@@ -789,6 +789,11 @@ namespace EVBENIA.Charts
 			// over it.
 			this.PaintChartAdvanced(g,boundsRect);
 
+			// With no channels there is nothing to lay out, and the bar layouts divide by the
+			// channel count.
+			if(fNumberOfChannels==0)
+				return;
+
 			switch(this.fType)
 			{
 				case ChartType.HorizontalChart:
@@ -814,8 +819,6 @@ namespace EVBENIA.Charts
 			{
 				NumberOfChannels=fValues.Length;
 			}
-			if(NumberOfChannels==0)
-				return;
 
 			// at first we need to determine maxValue in the drawn channels; it starts at 1, so
 			// with no positive value the bars have no length
@@ -1248,9 +1251,6 @@ namespace EVBENIA.Charts
 			{
 				NumberOfChannels=fValues.Length;
 			}
-
-			if(NumberOfChannels==0)
-				return;
 
 			int stepCounter=0;
 
